@@ -44,9 +44,9 @@ public static class Scene {
 		menu.LeftKnife = Add("LeftKnife");
 		menu.RightKnife = Add("RightKnife");
 
-		foreach (GameObject gameObject in objects.ToArray())
+		foreach (GameObject gameObject in objects)
 			gameObject.SendMessage("Awake");
-		foreach (GameObject gameObject in objects.ToArray())
+		foreach (GameObject gameObject in objects)
 			gameObject.SendMessage("Start");
 	}
 
