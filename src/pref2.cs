@@ -54,6 +54,8 @@ public class pref2 : MonoBehaviour {
 			UnlockNum = PlayerPrefs.GetInt("40e75e6679a8_UnlockNum");
 		}
 		ChosenNum = UnlockNum;
+		LeftKnife.SetActive(false);
+		RightKnife.SetActive(false);
 		// Shows the highest unlocked fighter on the right side at startup. This runs before the
 		// layout fields are set, so it must not depend on them.
 		Exchange(2,ChosenNum);
@@ -69,8 +71,6 @@ public class pref2 : MonoBehaviour {
 		// Runs on every Start, so growth rises each time this scene loads, not once a day. Keep it
 		// after the saved value is read, or the first-launch bonus would be given again.
 		GrowthValueAdd();
-		LeftKnife.SetActive(false);
-		RightKnife.SetActive(false);
 
 		// Integer division of the screen size: sizes are whole pixels and are worked out only once
 		// in Start, so a resize later leaves the layout stale.

@@ -55,14 +55,14 @@ public class MenuTests {
 		Assert.Contains(prefix + "UnlockNum=1", File.ReadAllText("PlayerPrefs.txt"));
 		Assert.EndsWith("left Head1 knife False x -2.3 | right Head1 knife False x 2.3 | chosennum 1", frame.Trim());
 
-		// The next launch reads what was saved: fighter 7 on the right, its knife hidden by Start.
+		// The next launch reads what was saved: fighter 7 on the right, with its knife.
 		PlayerPrefs.SetInt(prefix + "UnlockNum", 7);
 		Scene.Load();
 		frame = Run("screen 5");
 		int bonus = Growth(frame) - 300;
 		Assert.InRange(bonus, 10, 90);
 		Assert.Equal(0, bonus % 10);
-		Assert.EndsWith("right Head7 knife False x 2.3 | chosennum 7", frame.Trim());
+		Assert.EndsWith("right Head7 knife True x 2.3 | chosennum 7", frame.Trim());
 	}
 
 	[Fact]
