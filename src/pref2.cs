@@ -46,7 +46,7 @@ public class pref2 : MonoBehaviour {
 
 		//play界面传入胜负才刷新  
 
-		#region prefetch的配置
+		#region PlayerPrefs的配置
 		if(!PlayerPrefs.HasKey("40e75e6679a8_UnlockNum")){
 			UnlockNum =1;
 			PlayerPrefs.SetInt("40e75e6679a8_UnlockNum",UnlockNum);
