@@ -8,7 +8,7 @@ public class pref2 : MonoBehaviour {
 	private int UnlockNum;  //解锁的角色数
 	private int ChosenNum;  //点击选中的角色数
 	private int GrowthValue=0;  //成长值
-	private int seed; //幸运值
+	private int luck; //幸运值
 	private int win = 0;  //胜场数
 	private int lose = 0;  //负场数
 
@@ -126,15 +126,15 @@ public class pref2 : MonoBehaviour {
 	{
 	 if(GrowthValue==0)
 	 {
-		 seed = 30;
+		 luck = 30;
 	 }
 	 else
 	 {
 		 // The first launch always gives 30 (300 growth, four slots open). Later launches give 1
 		 // to 9, since the int upper bound is exclusive, so 10 to 90 growth.
-		 seed = Random.Range(1,10);
+		 luck = Random.Range(1,10);
 	 }
-	 GrowthValue = GrowthValue + seed*10;
+	 GrowthValue = GrowthValue + luck*10;
 	 PlayerPrefs.SetInt("40e75e6679a8_GrowthValue",GrowthValue);
 	 PlayerPrefs.Save();
 	}
@@ -285,7 +285,7 @@ public class pref2 : MonoBehaviour {
 		GUI.skin = fontSkin;//为以下GUI设置皮肤
 		#region 成长值界面
 		if (BeiginButton._instance.condition == 5) {
-			GUI.Label (new Rect (Screen.width / 2, 0 + Screen.height / 8, Screen.width / 2-30, 30), string.Format ("本次获得登入幸运成长值：{0}", seed * 10));
+			GUI.Label (new Rect (Screen.width / 2, 0 + Screen.height / 8, Screen.width / 2-30, 30), string.Format ("本次获得登入幸运成长值：{0}", luck * 10));
 			GUI.Label (new Rect (Screen.width / 2, 30 + Screen.height / 8, Screen.width / 2-30, 30), string.Format ("累计游戏成长值：{0}", GrowthValue));
 			if(GrowthValue<700)
             { 
@@ -300,7 +300,7 @@ public class pref2 : MonoBehaviour {
 			GUI.Label (new Rect (Screen.width / 2, 110 + Screen.height / 8, Screen.width / 2-30, 30), string.Format ("本次战绩:{0}胜{1}负", win, lose));
 			// Picks a quote from the launch bonus and this session's results, so it stays the same
 			// until a game result comes in.
-			switch((seed+win+lose)%11)
+			switch((luck+win+lose)%11)
 			{
 			case 0:
 				GUI.Label (new Rect (Screen.width / 2, 140 + Screen.height / 8, Screen.width / 2-30, 120), string.Format ("妈妈说：“失败是成功之母！”"));
